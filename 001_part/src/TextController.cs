@@ -1,0 +1,42 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class TextController : MonoBehaviour
+{
+
+
+	public TextController ()
+	{
+		color = new Color(0.8f, 0.8f, 0.0f, 1.0f);
+		scroll = 0.05f;
+		duration = 1.5f;
+	}
+
+	public virtual void Start ()
+	{
+		guiText.material.color = color;
+		alpha = 1;
+	}
+
+	/// <summary>
+	/// Alpha drops by deltaTime/duration each frame, so with duration 1.5 the label fades fully in
+	/// about 1.5 seconds, rising 0.05 units per second; destruction happens the frame after alpha
+	/// reaches zero.
+	/// </summary>
+	public virtual void Update ()
+	{
+		if (alpha > 0) {		
+			Vector3 _pos = transform.position;
+			_pos.y = (transform.position.y + scroll * Time.deltaTime);
+			transform.position = _pos;
+			alpha -= Time.deltaTime / duration;
+			float _temp0 = alpha;
+			Color _temp1 = guiText.material.color;
+			float _temp2;
+			_temp1.a = _temp2 = _temp0;
+			guiText.material.color = _temp1;
+		}
+		else
+			Destroy(gameObject);
+	}
+}
