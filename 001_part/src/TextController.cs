@@ -3,7 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public partial class TextController : MonoBehaviour
 {
-
+	public Color color;
+	public float scroll;
+	public float duration;
+	private float alpha;
 
 	public TextController ()
 	{
