@@ -1,4 +1,4 @@
-// Does the engine's part: builds in code the scene that the editor would hold, then plays one frame of 0.1 s per input line.
+// Does the engine's part: builds the editor's scene in code and plays a frame of 0.1 s per input line.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -17,7 +17,7 @@ public static class Example {
 		// The player is a prefab, not in the scene
 		GameObject player = Add("Player", "Untagged", 0, 0, "AddScore");
 		Scene.objects.Remove(player);
-		GameObject cam = Add("Main Camera", "MainCamera", 0, 0, "Camera", "GameCamera", "GameManager");
+		GameObject cam = Add("Main Camera", "MainCamera", 0, 0, "Camera", "GameCamera", "GameManager", "TouchInput");
 		cam.transform.position = new Vector3(0, 0, -10);
 		cam.GetComponent<GameManager>().player = player;
 		Add("score", "Untagged", 0, 0, "GUIText");
@@ -25,9 +25,12 @@ public static class Example {
 		Add("Coin2", "hellome", 4, 0, "Renderer", "Collider", "CoinRotate");
 		Add("Cube", "cube", 0, 3, "Renderer", "Collider", "ExplodingCubes");
 		Add("Label", "Untagged", 0, 0, "GUIText", "TextController", "updown");
+		Button button = Add("Button", "Untagged", -3, -3, "Renderer", "Collider", "Button").GetComponent<Button>();
+		button.defaultColour = new Color(1, 1, 1, 1);
+		button.selectedColour = new Color(1, 0, 0, 1);
 	}
 
-	// b, click X Y, hit NAME, move X Y, or an empty line
+	// b, click X Y, hit NAME, move X Y, touch X Y PHASE, or an empty line
 	public static void Play(string line) {
 		string[] w = line.Split(' ');
 		Vector3 at = w.Length > 2 ? new Vector3(float.Parse(w[1]), float.Parse(w[2])) : Vector3.zero;
@@ -40,6 +43,8 @@ public static class Example {
 				Input.leftButtonDown = true;
 				Input.mousePosition = at;
 			}
+			if (w[0] == "touch")
+				Input.touches = new[] { new Touch { position = at, phase = Enum.Parse<TouchPhase>(w[3]) } };
 			if (w[0] == "hit" && player != null && other != null)
 				player.SendMessage("OnTriggerEnter", other);
 			if (w[0] == "move" && player != null)
@@ -57,7 +62,7 @@ public static class Example {
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			Play(line);
-			Console.WriteLine($"fov {Of("Main Camera", g => g.GetComponent<Camera>().fieldOfView)} | camera {Of("Main Camera", g => g.transform.position)} | cubes {GameObject.FindGameObjectsWithTag("cube").Length} | Coin1 {Of("Coin1", g => g.transform.eulerAngles)} | score {Of("score", g => g.guiText.text)} | label alpha {Of("Label", g => g.guiText.material.color.a)} | level {Application.loadedLevelName}");
+			Console.WriteLine($"fov {Of("Main Camera", g => g.GetComponent<Camera>().fieldOfView)} | camera {Of("Main Camera", g => g.transform.position)} | cubes {GameObject.FindGameObjectsWithTag("cube").Length} | Coin1 {Of("Coin1", g => g.transform.eulerAngles)} | score {Of("score", g => g.guiText.text)} | label alpha {Of("Label", g => g.guiText.material.color.a)} | level {Application.loadedLevelName} | button {Of("Button", g => g.renderer.material.color)}");
 		}
 	}
 }

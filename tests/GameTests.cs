@@ -4,7 +4,8 @@ using Xunit;
 
 // The scene is static: the tests stay in one class, run one after another.
 public class GameTests {
-	static string Text(string name) => GameObject.Find(name).guiText.text;
+	static GameObject[] Cubes() => GameObject.FindGameObjectsWithTag("cube");
+	static string Score() => GameObject.Find("score").guiText.text;
 
 	[Fact]
 	public void LabelRisesFadesAndGoes() {
@@ -25,12 +26,10 @@ public class GameTests {
 		PlayerPrefs.SetInt("Coins", 4);
 		Example.BuildScene();
 		Example.Play("");
-		Example.Play("");
-		Assert.Equal("Coins 4", Text("score"));
 		Example.Play("hit Cube");
-		Assert.Equal("Coins 4", Text("score"));
+		Assert.Equal("Coins 4", Score());
 		Example.Play("hit Coin1");
-		Assert.Equal("Coins: 5", Text("score"));
+		Assert.Equal("Coins: 5", Score());
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins", 0));
 		Assert.Null(GameObject.Find("Coin1"));
 	}
@@ -46,15 +45,14 @@ public class GameTests {
 	public void ClickSplitsTheCubeIntoFourThatFallAway() {
 		Example.BuildScene();
 		Example.Play("click 0 3");
-		GameObject[] cubes = GameObject.FindGameObjectsWithTag("cube");
-		Assert.Single(cubes.Select(c => c.renderer.material.color).Distinct());
-		Assert.Equal(new[] { "-1 -1", "-1 1", "1 -1", "1 1" }, cubes.Select(c => $"{c.transform.position.x} {c.transform.position.z}").OrderBy(s => s));
-		Assert.All(cubes, c => Assert.True(c.transform.localScale.x == 0.5f && c.rigidbody != null && c.GetComponent<ExplodingCubes>() != null));
+		Assert.Single(Cubes().Select(c => c.renderer.material.color).Distinct());
+		Assert.Equal(new[] { "-1 -1", "-1 1", "1 -1", "1 1" }, Cubes().Select(c => $"{c.transform.position.x} {c.transform.position.z}").OrderBy(s => s));
+		Assert.All(Cubes(), c => Assert.True(c.transform.localScale.x == 0.5f && c.rigidbody != null && c.GetComponent<ExplodingCubes>() != null));
 		for (int i = 0; i < 9; i++)
 			Example.Play("");
-		Assert.Equal(4, GameObject.FindGameObjectsWithTag("cube").Length);
+		Assert.Equal(4, Cubes().Length);
 		Example.Play("");
-		Assert.Empty(GameObject.FindGameObjectsWithTag("cube"));
+		Assert.Empty(Cubes());
 	}
 
 	[Fact]
@@ -64,5 +62,21 @@ public class GameTests {
 		Assert.Equal(59.7f, Camera.main.fieldOfView, 4);
 		Example.Play("move 2 3");
 		Assert.Equal("(2, 3, -10)", Camera.main.transform.position.ToString());
+	}
+
+	[Fact]
+	public void TouchHighlightsTheButtonAndOpensTheMenu() {
+		Color red = new Color(1, 0, 0, 1), white = new Color(1, 1, 1, 1);
+		Example.BuildScene();
+		Material mat = GameObject.Find("Button").renderer.material;
+		Example.Play("touch -3 -3 Stationary");
+		Assert.Equal(red, mat.color);
+		Example.Play("");
+		Assert.Equal(white, mat.color);
+		Example.Play("touch 5 5 Began");
+		Assert.Equal("", Application.loadedLevelName);
+		Example.Play("touch -3 -3 Began");
+		Assert.Equal(red, mat.color);
+		Assert.Equal("menu", Application.loadedLevelName);
 	}
 }

@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine: a scene in memory played a frame at a time, with gravity; no rendering, no physics engine.
+// Plain stand-in for the Unity engine: a scene in memory played a frame at a time; no rendering, no physics but gravity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,9 +47,8 @@ public class GameObject : Object {
 	public static GameObject[] FindGameObjectsWithTag(string tag) => Scene.objects.Where(g => g.tag == tag).ToArray();
 	public static GameObject CreatePrimitive(PrimitiveType type) {
 		GameObject g = new GameObject(type.ToString());
-		g.AddComponent<Renderer>();
 		g.AddComponent<Collider>();
-		return g;
+		return g.AddComponent<Renderer>().gameObject;
 	}
 }
 
@@ -89,7 +88,7 @@ public struct Color {
 	public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 }
 
-public struct Bounds { public Vector3 center, min, max; }
+public struct Bounds { public Vector3 center, extents; public Vector3 min => center + extents * -1; public Vector3 max => center + extents; }
 public struct Ray { public Vector3 origin; }
 public struct RaycastHit { public Transform transform; }
 public struct Touch { public Vector3 position; public TouchPhase phase; }
@@ -99,7 +98,7 @@ public class GUIText : Component { public string text; public Material material 
 
 public class Renderer : Component {
 	public Material material = new();
-	public Bounds bounds => new Bounds { center = transform.position, min = transform.position + transform.localScale * -0.5f, max = transform.position + transform.localScale * 0.5f };
+	public Bounds bounds => new Bounds { center = transform.position, extents = transform.localScale * 0.5f };
 }
 
 public class Camera : Component {
