@@ -56,6 +56,15 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void BSplitsEachCubeOnce() {
+		Example.BuildScene();
+		Example.Play("click 0 3");
+		Example.Play("b");
+		Assert.Equal(16, Cubes().Length);
+		Assert.All(Cubes(), c => Assert.Equal(0.25f, c.transform.localScale.x));
+	}
+
+	[Fact]
 	public void CameraEasesItsViewAndFollowsThePlayer() {
 		Example.BuildScene();
 		Example.Play("");

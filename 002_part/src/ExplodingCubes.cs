@@ -8,15 +8,11 @@ public class ExplodingCubes : MonoBehaviour {
 	/// </summary>
 	void Update ( ) {
 		
-		// Keypress "b" explodes again
+		// Keypress "b" explodes again: each cube splits itself once
 		
 		if(Input.GetKeyUp(KeyCode.B))
 		{
-		  // for each cube now call the explode on this cube. 
-		  GameObject[] gos = GameObject.FindGameObjectsWithTag("cube");
-		  // Every cube tagged "cube" splits at once.
-		  foreach(GameObject go in gos)
-			go.GetComponent<ExplodingCubes>().createNewCubes();
+			createNewCubes();
 		}
 		// if cube about to go off screen
 		if (transform.position.y < -1)
