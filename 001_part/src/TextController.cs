@@ -33,11 +33,9 @@ public partial class TextController : MonoBehaviour
 			_pos.y = (transform.position.y + scroll * Time.deltaTime);
 			transform.position = _pos;
 			alpha -= Time.deltaTime / duration;
-			float _temp0 = alpha;
-			Color _temp1 = guiText.material.color;
-			float _temp2;
-			_temp1.a = _temp2 = _temp0;
-			guiText.material.color = _temp1;
+			Color _color = guiText.material.color;
+			_color.a = alpha;
+			guiText.material.color = _color;
 		}
 		else
 			Destroy(gameObject);

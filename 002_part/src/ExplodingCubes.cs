@@ -69,7 +69,7 @@ public class ExplodingCubes : MonoBehaviour {
 		for(int i = 0; i < 4; i++)
 		{
 			//create new cube
-			GameObject gameObj = (GameObject)GameObject.CreatePrimitive(PrimitiveType.Cube);
+			GameObject gameObj = GameObject.CreatePrimitive(PrimitiveType.Cube);
 			// give it a tag belonging to cube tag group
 			gameObj.tag = "cube";
 			
